@@ -420,7 +420,7 @@ namespace UpdatePlatform
         }
 
         private void btnDownload_Click(object sender, EventArgs e) {
-            FormTwg fwg = new FormTwg();
+            Form31 fwg = new Form31();
             fwg.ShowDialog();
         }
 

@@ -13,7 +13,7 @@ namespace UpdatePlatform
          // Both calls must run before the first window is created.
          Application.EnableVisualStyles();
          Application.SetCompatibleTextRenderingDefault(false);
-         Application.Run(new FormTwg());
+         Application.Run(new Form31());
       }
    }
 }
