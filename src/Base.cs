@@ -57,6 +57,7 @@ namespace UpdatePlatform
                 else
                     obdCnt++;
             }
+            ts.Close();
 
             // The tool check runs first, so a short tool part gives NONE whatever the OBD count.
             if (toolFwCnt < 1000)

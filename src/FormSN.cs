@@ -126,6 +126,8 @@ namespace UpdatePlatform
       private void btnReg_Click(object sender, EventArgs e)
       {
          String s = freg.show();
+         // Under Mono, hiding FormReg ends its ShowDialog without enabling this form again.
+         Enabled = true;
          if( s == "" ) return;
          if( !lst.Contains(s) )
          {
@@ -153,8 +155,8 @@ namespace UpdatePlatform
             MessageBox.Show(ex.Message); return;
          }
          file = f;
-         // Hiding the modal form ends ShowDialog, so show() returns with file set.
-         Visible = false;
+         // Ends ShowDialog, so show() returns with file set.
+         DialogResult = DialogResult.OK;
       }
    }
 }

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -63,15 +62,13 @@ namespace UpdatePlatform.Tests
         {
             Get<CheckBox>("cbNet").Checked = true;
             form.Close();
-            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(Form31).Assembly
-                .GetType("UpdatePlatform.Properties.Settings").GetProperty("Default").GetValue(null, null);
-            settings.Reload();
+            Settings.Reload();
             form = new Form31();
             form.Show();
             Assert.IsTrue(Get<CheckBox>("cbNet").Checked);
             Get<CheckBox>("cbNet").Checked = false;
             form.Close();
-            settings.Reload();
+            Settings.Reload();
             form = new Form31();
             form.Show();
             Assert.IsFalse(Get<CheckBox>("cbNet").Checked);

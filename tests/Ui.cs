@@ -55,6 +55,14 @@ namespace UpdatePlatform.Tests
             return (T)typeof(Form31).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
+        protected static System.Configuration.ApplicationSettingsBase Settings
+        {
+            get {
+                return (System.Configuration.ApplicationSettingsBase)typeof(Form31).Assembly
+                    .GetType("UpdatePlatform.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            }
+        }
+
         protected string Status
         {
             get { return Get<ToolStripStatusLabel>("stsLbl").Text; }
@@ -125,6 +133,7 @@ namespace UpdatePlatform.Tests
         {
             Queue<Action<Form>> next = new Queue<Action<Form>>(answers);
             Form last = null;
+            int unexpected = 0;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 100;
             timer.Tick += delegate {
@@ -138,6 +147,9 @@ namespace UpdatePlatform.Tests
                 } else if (next.Count > 0) {
                     Action<Form> answer = next.Dequeue();
                     top.BeginInvoke((MethodInvoker)delegate { answer(top); });
+                } else {
+                    unexpected++;
+                    top.BeginInvoke((MethodInvoker)top.Close);
                 }
             };
             timer.Start();
@@ -147,6 +159,7 @@ namespace UpdatePlatform.Tests
                 timer.Stop();
             }
             Assert.AreEqual(0, next.Count, "dialogs left unanswered");
+            Assert.AreEqual(0, unexpected, "dialogs not expected");
         }
 
         protected static IEnumerable<Control> All(Control parent)
@@ -169,6 +182,11 @@ namespace UpdatePlatform.Tests
                 All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 Click(dialog, "Open");
             };
+        }
+
+        protected static void Type(Form dialog, string text)
+        {
+            All(dialog).OfType<TextBox>().First().Text = text;
         }
 
         protected static void Cancel(Form dialog)
