@@ -303,6 +303,7 @@ namespace UpdatePlatform
                 name = start.OpenSubKey(sP);
                 if (null != name) {
                     devs = name.GetValueNames();
+                    name.Close();
                     for (int k = 0; k < devs.Length;++k ) {
                         if (devs[k].IndexOf("ProlificSerial") >= 0) {
                             if (dtctDev == cubdevice.NONE) {
@@ -363,6 +364,7 @@ namespace UpdatePlatform
                     sfn = rt;
 
                     string s = "";
+                    uptOBD = true;
                     if(bsc.chkContent(sfn, out s) ==Base.FwContent.TOOL){
                         MessageBox.Show(s);
                         uptOBD = false;

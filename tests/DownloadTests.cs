@@ -94,13 +94,19 @@ namespace UpdatePlatform.Tests
         }
 
         [Test]
-        public void DownloadedFileWithoutObdContentTurnsObdDetectionOff()
+        public void DownloadedFileWithoutObdContentTurnsObdDetectionOffUntilTheNextDownload()
         {
             Hex(Path.Combine(served, "00000000ABCD.hex"), 1000, 479);
             LoadFromInternet(sn => Click(sn, "Register..."), Register("00000000ABCD"), sn => Click(sn, "Download"));
             Assert.AreEqual(new[] { "The update file does not contain OBD update content.\r\nIt can not update an OBD module!" }, messages);
             Assert.AreEqual("Please plug-in a TPMS tool to update it.", Status);
             Assert.IsFalse(Get<bool>("uptOBD"));
+
+            Hex(Path.Combine(served, "00000000ABCE.hex"), 1000, 480);
+            LoadFromInternet(sn => Click(sn, "Register..."), Register("00000000ABCE"), sn => Click(sn, "Download"));
+            Assert.AreEqual(1, messages.Count);
+            Assert.AreEqual("Please plug-in a TPMS tool or an OBD module to update it.", Status);
+            Assert.IsTrue(Get<bool>("uptOBD"));
         }
 
         [Test]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -46,7 +47,7 @@ namespace UpdatePlatform.Tests
             Get<System.Windows.Forms.Timer>("tmr800ms").Enabled = false;
             Get<CheckBox>("cbNet").Checked = false;
             form.Close();
-            PlugObd(false);
+            UnplugObdInProcess();
             Directory.Delete(usbDevices, true);
         }
 
@@ -96,11 +97,20 @@ namespace UpdatePlatform.Tests
             }
         }
 
+        /// <summary>Plugs the OBD module in or out from another process, with the README's own line.</summary>
         protected static void PlugObd(bool plugged)
         {
+            string call = plugged ? @"SetValue(""\\Device\\ProlificSerial0"", ""COM3"")" : @"DeleteValue(""\\Device\\ProlificSerial0"")";
+            Process csharp = Process.Start(new ProcessStartInfo("csharp",
+                @"-e 'Microsoft.Win32.Registry.LocalMachine.CreateSubKey(""HARDWARE\\DEVICEMAP\\SERIALCOMM"")." + call + ";'") { UseShellExecute = false });
+            csharp.WaitForExit();
+            Assert.AreEqual(0, csharp.ExitCode);
+        }
+
+        static void UnplugObdInProcess()
+        {
             RegistryKey key = Registry.LocalMachine.CreateSubKey("HARDWARE\\DEVICEMAP\\SERIALCOMM");
-            if (plugged) key.SetValue("\\Device\\ProlificSerial0", "COM3");
-            else key.DeleteValue("\\Device\\ProlificSerial0", false);
+            key.DeleteValue("\\Device\\ProlificSerial0", false);
             key.Close();
         }
 
