@@ -194,7 +194,8 @@ namespace UpdatePlatform
             lblFirmwarename.Text = t_str;
 
             string t1 = "";
-            if (bsc.chkContent(sfn, out t1) == Base.FwContent.TOOL)
+            btnOBD.Visible = true;
+            if (bsc.chkContent(t_str, out t1) == Base.FwContent.TOOL)
             {
                 MessageBox.Show(t1);
                 btnOBD.Visible = false;

@@ -110,6 +110,24 @@ namespace UpdatePlatform.Tests
         }
 
         [Test]
+        public void Form31IIShowsTheObdButtonForTheDownloadedFile()
+        {
+            Hex(Path.Combine(served, "00000000ABCF.hex"), 1000, 479);
+            Hex(Path.Combine(served, "00000000ABD0.hex"), 1000, 480);
+            Form31II second = new Form31II();
+            second.Show();
+            Button obd = All(second).OfType<Button>().First(b => b.Name == "btnOBD");
+            Answering(() => Click(second, "Download Firmware"), sn => Click(sn, "Register..."), Register("00000000ABCF"), sn => Click(sn, "Download"));
+            Assert.AreEqual(new[] { "The update file does not contain OBD update content.\r\nIt can not update an OBD module!" }, messages);
+            Assert.IsFalse(obd.Visible);
+
+            Answering(() => Click(second, "Download Firmware"), sn => Click(sn, "Register..."), Register("00000000ABD0"), sn => Click(sn, "Download"));
+            second.Close();
+            Assert.AreEqual(1, messages.Count);
+            Assert.IsTrue(obd.Visible);
+        }
+
+        [Test]
         public void UnknownOrUnselectedSerialDownloadsNothing()
         {
             LoadFromInternet(sn => Click(sn, "Download"), sn => Click(sn, "Register..."), Register("FFFFFFFFFFFF"),
