@@ -153,6 +153,7 @@ namespace UpdatePlatform
                     if (flgTool) lt++;
                     else        lo++;
                 }
+                stm.Close();
                 if (lt < 1000) {
                     MessageBox.Show("File content error.\r\nPlease download update file from the website and try again.");
                     toolStripBtnLoadFile.Enabled = true;
@@ -284,6 +285,7 @@ namespace UpdatePlatform
             foreach (ManagementObject mo in mcCollection) {
                 // 获取设备的 PNP Device ID
                 deviceId = mo["deviceid"].ToString();
+                mo.Dispose();
                 // 解析出该设备的 VID 和 PID
                 vidIndex = deviceId.IndexOf("VID_");
                 pidIndex = deviceId.IndexOf("PID_");
@@ -296,6 +298,7 @@ namespace UpdatePlatform
                     }
                 }
             }
+            mcCollection.Dispose();
             #endregion
 
             #region Device Walker

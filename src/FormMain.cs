@@ -458,6 +458,7 @@ namespace UpdatePlatform
                if( sReadLine.IndexOf(sToolEnd) == 0 ) chk = false;
                else if( chk ) cubT++; else cubO++;
             }
+            sr.Close();
             // Example: 1200 lines, then the marker, then 300 lines gives cubT 1200 and cubO 300.
             // The file is accepted, but OBD update is turned off.
             if( cubT < 1000 )
@@ -583,6 +584,7 @@ namespace UpdatePlatform
          foreach (ManagementObject mo in mcCollection)
          {
             deviceId = mo["deviceid"].ToString(); 
+            mo.Dispose();
             vidIndex = deviceId.IndexOf("VID_");
             pidIndex = deviceId.IndexOf("PID_"); 
             if( vidIndex>=0 && pidIndex>=0 )
@@ -597,6 +599,7 @@ namespace UpdatePlatform
                }
             }
          }
+         mcCollection.Dispose();
          // OBD modules are looked for only when the loaded file has OBD content. Without it, a
          // plugged-in module is never detected.
          if( uptOBD )
@@ -605,6 +608,7 @@ namespace UpdatePlatform
             if( name != null )
             {
                devs = name.GetValueNames();
+               name.Close();
                for( int i = 0; i < devs.Length; i++ )
                {
                   // The first serial-port value name containing ProlificSerial ends the scan.

@@ -36,7 +36,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private List<ManagementObject> items;
 
@@ -48,6 +48,11 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return items.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
+            items.Clear();
         }
     }
 
@@ -63,6 +68,11 @@ namespace System.Management
         public object this[string propertyName]
         {
             get { return properties[propertyName]; }
+        }
+
+        public void Dispose()
+        {
+            properties.Clear();
         }
     }
 }
