@@ -350,7 +350,8 @@ namespace UpdatePlatform
                         stm.Close();
                         stm.Dispose();
                     }
-                    catch {
+                    catch (Exception ex) {
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 if (rt == string.Empty) {

@@ -181,9 +181,9 @@ namespace UpdatePlatform
                     sw.Close();
                     sw.Dispose();
                 }
-                catch
+                catch (Exception ex)
                 {
-                    
+                    MessageBox.Show(ex.Message);
                 }
             }
 
