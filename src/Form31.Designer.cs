@@ -33,7 +33,7 @@ namespace UpdatePlatform
             this.picObdArrow1 = new System.Windows.Forms.PictureBox();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.tmr800ms = new System.Windows.Forms.Timer(this.components);
+            this.tmrDetect = new System.Windows.Forms.Timer(this.components);
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.stsLbl = new System.Windows.Forms.ToolStripStatusLabel();
             this.tmrFlash = new System.Windows.Forms.Timer(this.components);
@@ -254,10 +254,10 @@ namespace UpdatePlatform
             this.label1.TabIndex = 16;
             this.label1.Text = "(TPMS Tool Update Step)";
             // 
-            // tmr800ms
+            // tmrDetect
             // 
-            this.tmr800ms.Interval = 900;
-            this.tmr800ms.Tick += new System.EventHandler(this.tmr800ms_Tick);
+            this.tmrDetect.Interval = 900;
+            this.tmrDetect.Tick += new System.EventHandler(this.tmrDetect_Tick);
             // 
             // statusStrip
             // 
@@ -352,7 +352,7 @@ namespace UpdatePlatform
         private System.Windows.Forms.PictureBox picObdArrow1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Timer tmr800ms;
+        private System.Windows.Forms.Timer tmrDetect;
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel stsLbl;
         private System.Windows.Forms.Timer tmrFlash;

@@ -170,7 +170,7 @@ namespace UpdatePlatform
             else {
                 toolStripBtnLoadFile.Enabled = true;
                 if (btnTool1.Enabled){
-                    tmr800ms.Enabled = true;
+                    tmrDetect.Enabled = true;
                 }
                 else {
                     btnFile.Enabled = true;
@@ -204,11 +204,11 @@ namespace UpdatePlatform
                     
                     gMsg.Update();
                     st = mst.Rj;
-                    tmr800ms.Enabled = true;
+                    tmrDetect.Enabled = true;
                     break;
                 case mst.Rj://step 2
                     if (dtctDev == cubdevice.NONE) break;
-                    tmr800ms.Enabled = false;
+                    tmrDetect.Enabled = false;
                     picToolArrow0.Image = picToolArrow0.ErrorImage;
                     picObdArrow0.Image = picObdArrow0.ErrorImage;
                     btnTool1.Enabled = false;
@@ -256,17 +256,17 @@ namespace UpdatePlatform
 							stsLbl.Text = "Please remove the OBD module to finish the update.";
 						}
 					gMsg.Update();
-                    tmr800ms.Enabled = true;
+                    tmrDetect.Enabled = true;
                     break;
                 case mst.Twr://step 3
                     if (dtctDev == cubdevice.TOOL || dtctDev == cubdevice.BOTH) break;
-                    tmr800ms.Enabled = false;
+                    tmrDetect.Enabled = false;
                     st = mst.Dd;
                     fw();
                     break;
                 case mst.Owr:
                     if (dtctDev == cubdevice.OBD || dtctDev == cubdevice.BOTH) break;
-                    tmr800ms.Enabled = false;
+                    tmrDetect.Enabled = false;
                     st = mst.Dd;
                     fw();
                     break;
@@ -278,7 +278,7 @@ namespace UpdatePlatform
 			#endregion End
 		}
 
-        private void tmr800ms_Tick(object sender, EventArgs e) {
+        private void tmrDetect_Tick(object sender, EventArgs e) {
             #region Device Walker
             mcCollection = mc.GetInstances();
             dtctDev = cubdevice.NONE;
@@ -333,7 +333,7 @@ namespace UpdatePlatform
 
         private void loadfile() {
             //step 1
-            tmr800ms.Enabled = false;
+            tmrDetect.Enabled = false;
             toolStripBtnLoadFile.Enabled = false;
             btnFile.Enabled = false;
 
@@ -356,7 +356,7 @@ namespace UpdatePlatform
                 }
                 if (rt == string.Empty) {
                     if (btnTool1.Enabled) {
-                        tmr800ms.Enabled = true;
+                        tmrDetect.Enabled = true;
                     }
                     else {
                         btnFile.Enabled = true;

@@ -53,7 +53,7 @@ namespace UpdatePlatform
       {
          InitializeComponent();
       }
-      private System.Windows.Forms.Timer tmr800ms;
+      private System.Windows.Forms.Timer tmrDetect;
       private System.Windows.Forms.StatusStrip statusStrip;
       private System.Windows.Forms.ToolStripStatusLabel stsLbl;
       private System.Windows.Forms.Timer tmrFlash;
@@ -96,7 +96,7 @@ namespace UpdatePlatform
       {
          this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormMain));
-            this.tmr800ms = new System.Windows.Forms.Timer(this.components);
+            this.tmrDetect = new System.Windows.Forms.Timer(this.components);
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.stsLbl = new System.Windows.Forms.ToolStripStatusLabel();
             this.tmrFlash = new System.Windows.Forms.Timer(this.components);
@@ -130,10 +130,10 @@ namespace UpdatePlatform
             ((System.ComponentModel.ISupportInitialize)(this.picObdArrow1)).BeginInit();
             this.SuspendLayout();
             // 
-            // tmr800ms
+            // tmrDetect
             // 
-            this.tmr800ms.Interval = 900;
-            this.tmr800ms.Tick += new System.EventHandler(this.tmr800ms_Tick);
+            this.tmrDetect.Interval = 900;
+            this.tmrDetect.Tick += new System.EventHandler(this.tmrDetect_Tick);
             // 
             // statusStrip
             // 
@@ -507,12 +507,12 @@ namespace UpdatePlatform
                     btnOBD1.Enabled = true;
               }
               // Later ticks run the Rj case until a device is seen.
-              gMsg.Update(); st = mst.Rj; tmr800ms.Enabled = true;
+              gMsg.Update(); st = mst.Rj; tmrDetect.Enabled = true;
               break;
             case mst.Rj:
                // Polling stops while the updater runs, because WaitForExit below blocks the UI
                // thread.
-               if( dtctDev == cubdevice.NONE ) return; else tmr800ms.Enabled = false;
+               if( dtctDev == cubdevice.NONE ) return; else tmrDetect.Enabled = false;
                picToolArrow0.Image = picToolArrow0.ErrorImage;
                picObdArrow0.Image = picObdArrow0.ErrorImage;
                   btnTool1.Enabled = false; btnOBD1.Enabled = false;
@@ -563,21 +563,21 @@ namespace UpdatePlatform
                   btnOBD3.Enabled = true;
                   stsLbl.Text = "Please remove the OBD module to finish the update.";
                }
-               gMsg.Update(); tmr800ms.Enabled = true;
+               gMsg.Update(); tmrDetect.Enabled = true;
             break;
             case mst.Twr:
                // Stays in this step while the tool is present. An OBD module left plugged in goes
                // back through Dd and is updated next.
                if( dtctDev == cubdevice.TOOL || dtctDev == cubdevice.BOTH ) return;
-               else { tmr800ms.Enabled = false; st = mst.Dd; fw(); }
+               else { tmrDetect.Enabled = false; st = mst.Dd; fw(); }
                break;
             case mst.Owr:
                if( dtctDev == cubdevice.OBD || dtctDev == cubdevice.BOTH ) return;
-               else { tmr800ms.Enabled = false; st = mst.Dd; fw(); }
+               else { tmrDetect.Enabled = false; st = mst.Dd; fw(); }
                break;
          }
       }
-      private void tmr800ms_Tick(object sender, EventArgs e)
+      private void tmrDetect_Tick(object sender, EventArgs e)
       {
          // Starts at NONE on every tick, so a removed device is no longer reported.
          mcCollection = mc.GetInstances(); dtctDev = cubdevice.NONE;

@@ -44,7 +44,7 @@ namespace UpdatePlatform.Tests
         [TearDown]
         public void CloseForm()
         {
-            Get<System.Windows.Forms.Timer>("tmr800ms").Enabled = false;
+            Get<System.Windows.Forms.Timer>("tmrDetect").Enabled = false;
             Get<CheckBox>("cbNet").Checked = false;
             form.Close();
             UnplugObdInProcess();
