@@ -18,14 +18,14 @@ namespace UpdatePlatform
         private Base bsc = new Base();
         private FormSN fsn = new FormSN();
 
-        enum mst {
-            Fl = 100,
-            Dd = 200,
-            Rj = 300,
-            Tu = 1000,
-            Twr = 1100,
-            Ou = 2000,
-            Owr = 2100
+        enum UpdateStep {
+            FileLoad = 100,
+            PlugIn = 200,
+            RunUpdater = 300,
+            ToolUpdate = 1000,
+            ToolWaitRemove = 1100,
+            ObdUpdate = 2000,
+            ObdWaitRemove = 2100
         }
 
         private bool uptOBD = true;
@@ -43,7 +43,7 @@ namespace UpdatePlatform
 
         private List<string> lst = new List<string>();
 
-        mst st = mst.Fl;
+        UpdateStep st = UpdateStep.FileLoad;
         enum cubdevice {
             NONE = 0,
             TOOL = 1,
@@ -164,8 +164,8 @@ namespace UpdatePlatform
                     uptOBD = false;
                     MessageBox.Show("The update file does not contain OBD update content.\r\nIt can not update an OBD module!");
                 }
-                st = mst.Dd;
-                fw();
+                st = UpdateStep.PlugIn;
+                runStep();
             }
             else {
                 toolStripBtnLoadFile.Enabled = true;
@@ -178,10 +178,10 @@ namespace UpdatePlatform
             }
         }
 
-        private void fw() {
+        private void runStep() {
             #region Begin
             switch (st) {
-                case mst.Dd://step 1
+                case UpdateStep.PlugIn://step 1
                     if (uptOBD) {
                         stsLbl.Text = "Please plug-in a TPMS tool or an OBD module to update it.";
                     } else {
@@ -203,10 +203,10 @@ namespace UpdatePlatform
                     }
                     
                     gMsg.Update();
-                    st = mst.Rj;
+                    st = UpdateStep.RunUpdater;
                     tmrDetect.Enabled = true;
                     break;
-                case mst.Rj://step 2
+                case UpdateStep.RunUpdater://step 2
                     if (dtctDev == cubdevice.NONE) break;
                     tmrDetect.Enabled = false;
                     picToolArrow0.Image = picToolArrow0.ErrorImage;
@@ -225,14 +225,14 @@ namespace UpdatePlatform
                         }
                         picToolArrow1.Image = picToolArrow1.InitialImage;
                         btnTool2.Enabled = true;
-                        st = mst.Twr;
+                        st = UpdateStep.ToolWaitRemove;
                         p.StartInfo.FileName = Application.StartupPath + "\\reference\\TPMS_Updata_Tool_V200.B.exe";
                     }
                     else if (dtctDev == cubdevice.OBD) {
                         stsLbl.Text = "An OBD module detected.";
                         picObdArrow1.Image = picObdArrow1.InitialImage;
                         btnOBD2.Enabled = true;
-                        st = mst.Owr;
+                        st = UpdateStep.ObdWaitRemove;
                         p.StartInfo.FileName = Application.StartupPath + "\\reference\\ObdUpdate.exe";
                     }
                     
@@ -242,7 +242,7 @@ namespace UpdatePlatform
                     p.Close();
                     p.Dispose();
                     
-						if (st == mst.Twr) {//tool
+						if (st == UpdateStep.ToolWaitRemove) {//tool
 							picToolArrow1.Image = picToolArrow1.ErrorImage;
 							btnTool2.Enabled = false;
 							picToolArrow2.Image = picToolArrow2.InitialImage;
@@ -258,19 +258,19 @@ namespace UpdatePlatform
 					gMsg.Update();
                     tmrDetect.Enabled = true;
                     break;
-                case mst.Twr://step 3
+                case UpdateStep.ToolWaitRemove://step 3
                     if (dtctDev == cubdevice.TOOL || dtctDev == cubdevice.BOTH) break;
                     tmrDetect.Enabled = false;
-                    st = mst.Dd;
-                    fw();
+                    st = UpdateStep.PlugIn;
+                    runStep();
                     break;
-                case mst.Owr:
+                case UpdateStep.ObdWaitRemove:
                     if (dtctDev == cubdevice.OBD || dtctDev == cubdevice.BOTH) break;
                     tmrDetect.Enabled = false;
-                    st = mst.Dd;
-                    fw();
+                    st = UpdateStep.PlugIn;
+                    runStep();
                     break;
-                case mst.Fl:
+                case UpdateStep.FileLoad:
                 default:
 
                     break;
@@ -323,7 +323,7 @@ namespace UpdatePlatform
             }
             #endregion
 
-            fw();
+            runStep();
         }
 
         private void btnFile_Click(object sender, EventArgs e) {
@@ -374,8 +374,8 @@ namespace UpdatePlatform
                         uptOBD = false;
                     }
 
-                    st = mst.Dd;
-                    fw();
+                    st = UpdateStep.PlugIn;
+                    runStep();
                 }
             }
             else{

@@ -10,29 +10,29 @@ namespace UpdatePlatform
 {
    /// <summary>
    /// Steps through loading a file, waiting for a device, running its updater and waiting for
-   /// removal. fw() advances the step in st, and the timer drives it.
+   /// removal. runStep() advances the step in st, and the timer drives it.
    /// </summary>
    public class FormMain : System.Windows.Forms.Form
    {
       int vidIndex, pidIndex;
       string deviceId="", vid="", pid="";
-      enum mst
+      enum UpdateStep
       {
-         Fl = 100,  //  file load
-         Dd = 200,  //  devices
-         Rj = 300,  //  run program
-         Tu = 1000, //  1: Tool; Update
-         Twr = 1100,
-         Ou = 2000, //  2: Obd; Update
-         Owr = 2100,
+         FileLoad = 100,
+         PlugIn = 200,
+         RunUpdater = 300,
+         ToolUpdate = 1000,
+         ToolWaitRemove = 1100,
+         ObdUpdate = 2000,
+         ObdWaitRemove = 2100,
       }
-      mst st = mst.Fl;
+      UpdateStep st = UpdateStep.FileLoad;
       enum cubdevice
       {
          NONE = 0, TOOL = 1, OBD = 2, BOTH = 3, NA = 4, 
       }
       /// <summary>
-      /// Rebuilt on every timer tick from the WMI and serial-port scan, then read by fw().
+      /// Rebuilt on every timer tick from the WMI and serial-port scan, then read by runStep().
       /// </summary>
       cubdevice dtctDev;
       bool uptOBD = true;
@@ -475,8 +475,8 @@ namespace UpdatePlatform
                MessageBox.Show("The update file does not contain OBD update content.\r\n"+
                   "It can not update an OBD module!");
             }
-            st = mst.Dd;
-            fw();
+            st = UpdateStep.PlugIn;
+            runStep();
          }
          else
          {
@@ -485,14 +485,14 @@ namespace UpdatePlatform
          }
       }
       /// <summary>
-      /// Called from each timer tick. The non-Dd cases return early until the device state they
+      /// Called from each timer tick. The non-PlugIn cases return early until the device state they
       /// wait for appears.
       /// </summary>
-      private void fw()
+      private void runStep()
       {
          switch( st )
          {
-           case mst.Dd:
+           case UpdateStep.PlugIn:
               if( uptOBD ) stsLbl.Text = "Please plug-in a TPMS tool or an OBD module to update it.";
               else stsLbl.Text = "Please plug-in a TPMS tool to update it.";
               toolStripBtnLoadFile.Enabled = false; btnFile.Enabled = false;
@@ -506,10 +506,10 @@ namespace UpdatePlatform
                  picObdArrow0.Image = picObdArrow0.InitialImage;
                     btnOBD1.Enabled = true;
               }
-              // Later ticks run the Rj case until a device is seen.
-              gMsg.Update(); st = mst.Rj; tmrDetect.Enabled = true;
+              // Later ticks run the RunUpdater case until a device is seen.
+              gMsg.Update(); st = UpdateStep.RunUpdater; tmrDetect.Enabled = true;
               break;
-            case mst.Rj:
+            case UpdateStep.RunUpdater:
                // Polling stops while the updater runs, because WaitForExit below blocks the UI
                // thread.
                if( dtctDev == cubdevice.NONE ) return; else tmrDetect.Enabled = false;
@@ -528,7 +528,7 @@ namespace UpdatePlatform
                   else stsLbl.Text = "A TPMS tool & an OBD module detected.";
                   picToolArrow1.Image = picToolArrow1.InitialImage;
                      btnTool2.Enabled = true;
-                     st = mst.Twr;
+                     st = UpdateStep.ToolWaitRemove;
                   p.StartInfo.FileName = Application.StartupPath +
                      "\\reference\\TPMS_Updata_Tool_V200.B.exe";
                }
@@ -537,7 +537,7 @@ namespace UpdatePlatform
                   stsLbl.Text = "An OBD module detected.";
                   picObdArrow1.Image = picObdArrow1.InitialImage;
                      btnOBD2.Enabled = true;
-                     st = mst.Owr;
+                     st = UpdateStep.ObdWaitRemove;
                   p.StartInfo.FileName = Application.StartupPath +
                      "\\reference\\ObdUpdate.exe";
                }
@@ -547,7 +547,7 @@ namespace UpdatePlatform
                p.WaitForExit();
                p.Close();
                p.Dispose();
-               if( st==mst.Twr )
+               if( st==UpdateStep.ToolWaitRemove )
                {
                   picToolArrow1.Image = picToolArrow1.ErrorImage;
                   btnTool2.Enabled = false;
@@ -565,15 +565,15 @@ namespace UpdatePlatform
                }
                gMsg.Update(); tmrDetect.Enabled = true;
             break;
-            case mst.Twr:
+            case UpdateStep.ToolWaitRemove:
                // Stays in this step while the tool is present. An OBD module left plugged in goes
-               // back through Dd and is updated next.
+               // back through PlugIn and is updated next.
                if( dtctDev == cubdevice.TOOL || dtctDev == cubdevice.BOTH ) return;
-               else { tmrDetect.Enabled = false; st = mst.Dd; fw(); }
+               else { tmrDetect.Enabled = false; st = UpdateStep.PlugIn; runStep(); }
                break;
-            case mst.Owr:
+            case UpdateStep.ObdWaitRemove:
                if( dtctDev == cubdevice.OBD || dtctDev == cubdevice.BOTH ) return;
-               else { tmrDetect.Enabled = false; st = mst.Dd; fw(); }
+               else { tmrDetect.Enabled = false; st = UpdateStep.PlugIn; runStep(); }
                break;
          }
       }
@@ -620,7 +620,7 @@ namespace UpdatePlatform
                }
             }
          }
-         fw();
+         runStep();
       }
 
       private void btnFile_Click(object sender, EventArgs e)
