@@ -129,7 +129,7 @@ namespace UpdatePlatform
          {
             // Empty or non-hex text throws here. Twelve hex digits are 48 bits, so this fits in
             // Int64.
-            Int64 li = Int64.Parse(tb.Text, 
+            Int64.Parse(tb.Text, 
                System.Globalization.NumberStyles.HexNumber);
          }
          catch
