@@ -60,7 +60,7 @@ namespace UpdatePlatform
         private string sP = "HARDWARE\\DEVICEMAP\\SERIALCOMM";
 
         private RegistryKey start = Registry.LocalMachine;
-        private RegistryKey name;
+        private RegistryKey key;
         private string[] devs;
 
         public Form31()
@@ -303,10 +303,10 @@ namespace UpdatePlatform
 
             #region Device Walker
              if (uptOBD) {
-                name = start.OpenSubKey(sP);
-                if (null != name) {
-                    devs = name.GetValueNames();
-                    name.Close();
+                key = start.OpenSubKey(sP);
+                if (null != key) {
+                    devs = key.GetValueNames();
+                    key.Close();
                     for (int k = 0; k < devs.Length;++k ) {
                         if (devs[k].IndexOf("ProlificSerial") >= 0) {
                             if (dtctDev == cubdevice.NONE) {
@@ -338,9 +338,9 @@ namespace UpdatePlatform
             btnFile.Enabled = false;
 
             if (cbNet.Checked) {
-                bool b = false;
-                string rt = fsn.show(lst, out b);
-                if (b) {
+                bool changed = false;
+                string file = fsn.show(lst, out changed);
+                if (changed) {
                     try {
                         StreamWriter stm = new StreamWriter(fconf);
                         for (int i = 0; i < lst.Count; i++) {
@@ -354,7 +354,7 @@ namespace UpdatePlatform
                         MessageBox.Show(ex.Message);
                     }
                 }
-                if (rt == string.Empty) {
+                if (file == string.Empty) {
                     if (btnTool1.Enabled) {
                         tmrDetect.Enabled = true;
                     }
@@ -365,7 +365,7 @@ namespace UpdatePlatform
                     return;
                 }
                 else {
-                    sfn = rt;
+                    sfn = file;
 
                     string s = "";
                     uptOBD = true;

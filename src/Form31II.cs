@@ -36,7 +36,7 @@ namespace UpdatePlatform
 
         private void execLoadFile()
         {
-            bool is_first_tip = true;
+            bool flgTool = true;
             uint nToolLen = 0;
             uint nObdLen = 0;
             string sReadLine = "";
@@ -56,7 +56,7 @@ namespace UpdatePlatform
                     return;
                 }
 
-                is_first_tip = true;
+                flgTool = true;
                 nToolLen = 0;
                 nObdLen = 0;
                 // Lines before the first line starting with sToolEnd count as tool content, and
@@ -66,11 +66,11 @@ namespace UpdatePlatform
                 {
                     if (sReadLine.IndexOf(sToolEnd) == 0)
                     {
-                        is_first_tip = false;
+                        flgTool = false;
                         continue;
                     }
 
-                    if (is_first_tip)
+                    if (flgTool)
                     {
                         nToolLen += 1;
                     }
@@ -159,13 +159,13 @@ namespace UpdatePlatform
 
         private void btnNet_Click(object sender, EventArgs e)
         {
-            bool t = false;
+            bool changed = false;
             this.Visible = false;
-            string t_str = fsn.show(lst, out t);
+            string file = fsn.show(lst, out changed);
             this.Visible = true;
 
-            // When t is set, setup.conf is rewritten from lst with one "toolsn=" line per entry.
-            if (t)
+            // When changed is set, setup.conf is rewritten from lst with one "toolsn=" line per entry.
+            if (changed)
             {
                 try
                 {
@@ -189,15 +189,15 @@ namespace UpdatePlatform
 
 
             // An empty result keeps the current firmware selected.
-            if (t_str == string.Empty)
+            if (file == string.Empty)
                 return;
-            lblFirmwarename.Text = t_str;
+            lblFirmwarename.Text = file;
 
-            string t1 = "";
+            string msg = "";
             btnOBD.Visible = true;
-            if (bsc.chkContent(t_str, out t1) == Base.FwContent.TOOL)
+            if (bsc.chkContent(file, out msg) == Base.FwContent.TOOL)
             {
-                MessageBox.Show(t1);
+                MessageBox.Show(msg);
                 btnOBD.Visible = false;
             }
         }
@@ -208,11 +208,11 @@ namespace UpdatePlatform
             fp = Application.StartupPath;
             fconf = Application.StartupPath + "\\setup.conf";
 
-            StreamReader sfirmware = null;
+            StreamReader stm = null;
 
             try
             {
-                sfirmware = File.OpenText(fconf);
+                stm = File.OpenText(fconf);
             }
             catch
             {
@@ -224,14 +224,14 @@ namespace UpdatePlatform
                 sw.Close();
                 sw.Dispose();
 
-                sfirmware = File.OpenText(fconf);
+                stm = File.OpenText(fconf);
             }
 
-            while ((s = sfirmware.ReadLine()) != null)
+            while ((s = stm.ReadLine()) != null)
             {
                 s = s.Trim();
                 // Only entries of exactly "toolsn=" plus 12 characters (7 + 12 = 19) are kept. The
-                // default line written below has length 7 and is skipped, so a fresh setup.conf
+                // default line written above has length 7 and is skipped, so a fresh setup.conf
                 // gives an empty list.
                 if (s.IndexOf("toolsn=") == 0 && s.Length == 19)
                 {
@@ -239,8 +239,8 @@ namespace UpdatePlatform
                 }
             }
 
-            sfirmware.Close();
-            sfirmware.Dispose();
+            stm.Close();
+            stm.Dispose();
 
         }
 

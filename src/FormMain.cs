@@ -40,7 +40,7 @@ namespace UpdatePlatform
       RegistryKey start = Registry.LocalMachine;
       ManagementObjectCollection mcCollection;
       ManagementClass mc;
-      Microsoft.Win32.RegistryKey name;
+      Microsoft.Win32.RegistryKey key;
       Process p;
       string sfn = "";
       string[] devs;
@@ -430,7 +430,7 @@ namespace UpdatePlatform
       }
       private void execLoadFile()
       {
-         bool chk = true;
+         bool flgTool = true;
          uint cubT = 0, cubO = 0;
          string sReadLine = "";
          StreamReader sr = null;
@@ -450,13 +450,13 @@ namespace UpdatePlatform
                return;
             }
             // Reset for each file so a previous load's OBD flag and counts do not carry over.
-            chk = true; uptOBD = true; cubT = 0; cubO = 0;
+            flgTool = true; uptOBD = true; cubT = 0; cubO = 0;
             while( (sReadLine=sr.ReadLine()) != null )
             {
                // The marker line is counted in neither section. With no marker, every line counts
                // as tool content and cubO stays 0.
-               if( sReadLine.IndexOf(sToolEnd) == 0 ) chk = false;
-               else if( chk ) cubT++; else cubO++;
+               if( sReadLine.IndexOf(sToolEnd) == 0 ) flgTool = false;
+               else if( flgTool ) cubT++; else cubO++;
             }
             sr.Close();
             // Example: 1200 lines, then the marker, then 300 lines gives cubT 1200 and cubO 300.
@@ -604,11 +604,11 @@ namespace UpdatePlatform
          // plugged-in module is never detected.
          if( uptOBD )
          {
-            name = start.OpenSubKey(sP);
-            if( name != null )
+            key = start.OpenSubKey(sP);
+            if( key != null )
             {
-               devs = name.GetValueNames();
-               name.Close();
+               devs = key.GetValueNames();
+               key.Close();
                for( int i = 0; i < devs.Length; i++ )
                {
                   // The first serial-port value name containing ProlificSerial ends the scan.
