@@ -301,7 +301,7 @@ namespace UpdatePlatform
             mcCollection.Dispose();
             #endregion
 
-            #region Device Walker
+            #region Serial Port Walker
              if (uptOBD) {
                 key = start.OpenSubKey(sP);
                 if (null != key) {
